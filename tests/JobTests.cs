@@ -164,7 +164,7 @@ public class JobTests : IDisposable
 		Assert.DoesNotContain("zombie_", Do("step 50"));
 
 		game_class.userHP = 10;
-		screen = Do("tap button_B");
+		Do("tap button_B");
 		Assert.DoesNotContain("zombie_", Do("step"));
 		Assert.Equal(10, game_class.userHP);
 	}
