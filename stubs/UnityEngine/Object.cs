@@ -2,6 +2,7 @@
 // name, cloned by Instantiate and removed at the end of the step in which Destroy was called.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -39,8 +40,7 @@ namespace UnityEngine
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
-			AddComponent<Transform>();
-			foreach (Type t in components) {
+			foreach (Type t in components.Prepend(typeof(Transform))) {
 				Component c = (Component)Activator.CreateInstance(t);
 				c.gameObject = this;
 				this.components.Add(c);
@@ -56,14 +56,6 @@ namespace UnityEngine
 				}
 			}
 			return null;
-		}
-
-		public T AddComponent<T>() where T : Component, new()
-		{
-			T c = new T();
-			c.gameObject = this;
-			components.Add(c);
-			return c;
 		}
 
 		public static GameObject Find(string name)
