@@ -22,6 +22,10 @@ public class GoogleAdsScript : MonoBehaviour {
 
 	}
 
+	void OnDestroy () {
+		bannerView.Destroy();
+	}
+
 	private AdRequest createAdRequest()
 	{
 		return new AdRequest.Builder()

@@ -253,6 +253,13 @@ public class JobTests : IDisposable
 	{
 		Do("step");
 		Assert.Contains("HandleAdLoaded event received.", output.ToString());
+		Assert.Equal(1, GoogleMobileAds.Api.BannerView.onScreen);
+
+		// Back from the game, the menu's new banner replaces the old one.
+		Do("tap user");
+		Do("esc");
+		Do("step");
+		Assert.Equal(1, GoogleMobileAds.Api.BannerView.onScreen);
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK: there is no ad network here, so a banner's LoadAd
-// serves a blank banner at once and raises AdLoaded, and no interstitial is ever loaded.
+// serves a blank banner at once and raises AdLoaded, and no interstitial is ever loaded. A banner
+// stays on the device's screen until it is destroyed.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -29,9 +30,17 @@ namespace GoogleMobileAds.Api
 	{
 		public event EventHandler<EventArgs> AdLoaded, AdOpened, AdClosing, AdClosed, AdLeftApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
+		/// <summary>For the host: banners created and not yet destroyed.</summary>
+		public static int onScreen;
 
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position)
 		{
+			onScreen++;
+		}
+
+		public void Destroy()
+		{
+			onScreen--;
 		}
 
 		public void LoadAd(AdRequest request)

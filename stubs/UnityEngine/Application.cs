@@ -30,7 +30,7 @@ namespace UnityEngine
 
 		static void Load()
 		{
-			scene.Clear();
+			Remove(g => true);
 			loadedLevel = nextLevel;
 			nextLevel = -1;
 			buildLevel(loadedLevel);
@@ -71,11 +71,24 @@ namespace UnityEngine
 			}
 			Input.keyDown = KeyCode.None;
 			Input.tapped = null;
-			scene.RemoveAll(g => g.destroyed);
+			Remove(g => g.destroyed);
 			stepping = false;
 			if (nextLevel >= 0) {
 				Load();
 			}
+		}
+
+		/// <summary>Calls OnDestroy on the started scripts of the objects that go, then removes them.</summary>
+		static void Remove(Predicate<GameObject> gone)
+		{
+			foreach (GameObject g in scene.FindAll(gone)) {
+				foreach (Component c in g.components) {
+					if (c is MonoBehaviour m && m.started) {
+						GameObject.Call(m, "OnDestroy", null);
+					}
+				}
+			}
+			scene.RemoveAll(gone);
 		}
 
 		/// <summary>
