@@ -42,9 +42,7 @@ public class menu_button : MonoBehaviour {
 		}
 		if (gameObject.name == "button_share") {
 			string message = "I've passed "+game_class.bestLevel+" level(s) in Dangerous Gamer.";
-			// The message is not URL-encoded, so spaces and apostrophes go into the link as they
-			// are.
-			Application.OpenURL("whatsapp://send?text="+message+"   https://store.example/apps/dev?id=0000000000000000000");
+			Application.OpenURL("whatsapp://send?text="+System.Uri.EscapeDataString(message+"   https://store.example/apps/dev?id=0000000000000000000"));
 		}
 	}
 }

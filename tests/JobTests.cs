@@ -100,7 +100,7 @@ public class JobTests : IDisposable
 		Do("step");
 		game_class.bestLevel = 4;
 		Do("tap button_share");
-		Assert.Contains("OpenURL whatsapp://send?text=I've passed 4 level(s)", output.ToString());
+		Assert.Contains("OpenURL whatsapp://send?text=I%27ve%20passed%204%20level%28s%29", output.ToString());
 	}
 
 	[Fact]
