@@ -28,18 +28,18 @@ public class game_user : MonoBehaviour {
 			}
 			// Integer division happens before the float conversion, so positions are whole units
 			// from -6 to 5.
-			float y = Random.Range(-60,60)/10;
-			float am = Random.Range(-60,60)/10;
-			Instantiate(compObject,new Vector2(y,am),Quaternion.identity);
+			float pos_x = Random.Range(-60,60)/10;
+			float pos_y = Random.Range(-60,60)/10;
+			Instantiate(compObject,new Vector2(pos_x,pos_y),Quaternion.identity);
 			// Range(1,5) on ints yields 1 to 4, giving a 1 in 4 chance of a pickup; a moon is then
 			// a further 1 in 4.
 			if(Random.Range(1,5) == 1){
-				y = Random.Range(-60,60)/10;
-				am = Random.Range(-60,60)/10;
+				pos_x = Random.Range(-60,60)/10;
+				pos_y = Random.Range(-60,60)/10;
 				if(Random.Range(1,5) == 1){
-					Instantiate(moonObject,new Vector2(y,am),Quaternion.identity);
+					Instantiate(moonObject,new Vector2(pos_x,pos_y),Quaternion.identity);
 				}else{
-					Instantiate(boxObject,new Vector2(y,am),Quaternion.identity);
+					Instantiate(boxObject,new Vector2(pos_x,pos_y),Quaternion.identity);
 				}
 			}
 		}
