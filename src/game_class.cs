@@ -46,10 +46,7 @@ public class game_class {
 
 	public static float pythZ(float pyth_x, float pyth_y)
 	{
-		float returnVal = 0;
-		
-		returnVal = Mathf.Sqrt((pyth_x * pyth_x) + (pyth_y * pyth_y));
-		return returnVal;
+		return Mathf.Sqrt((pyth_x * pyth_x) + (pyth_y * pyth_y));
 	}
 	
 	/// <summary>
@@ -61,8 +58,7 @@ public class game_class {
 		float distance = pythZ (dir_x, dir_y);
 		float full_y = dir_y / distance;
 		float full_x = dir_x / distance;
-		Vector2 speed_Target = new Vector2 (obj_speed * full_x, obj_speed * full_y);
-		return speed_Target;
+		return new Vector2 (obj_speed * full_x, obj_speed * full_y);
 	}
 
 	/// <summary>
