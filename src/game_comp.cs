@@ -13,7 +13,7 @@ public class game_comp : MonoBehaviour {
 	/// <summary>
 	/// Counted down once per physics step; the enemy is destroyed at 0.
 	/// </summary>
-	private int killTimer = 1000 +3;
+	private int killTimer = 1003;
 
 	// Use this for initialization
 	void Start () {
