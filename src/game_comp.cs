@@ -31,15 +31,15 @@ public class game_comp : MonoBehaviour {
 		killTimer--;
 		// Steps between shots: 240 at level 1, dropping by 10 per level to a floor of 100 from
 		// level 15.
-		int killInterval = 250 - (game_class.userLevel * 10);
-		if (killInterval < 100)
+		int atkInterval = 250 - (game_class.userLevel * 10);
+		if (atkInterval < 100)
 		{
-			killInterval = 100;
+			atkInterval = 100;
 		}
 
 		// Fires only by day, whenever the remaining count is a multiple of the interval; the final
 		// step at 0 also counts.
-		if (killTimer % killInterval == 0 & game_class.timeNight == false) {
+		if (killTimer % atkInterval == 0 & game_class.timeNight == false) {
 			GenAtk ();
 		}
 		if (killTimer == 0)
