@@ -10,8 +10,8 @@ public class GoogleAdsScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		string appId = "ca-app-pub-XXXXXXXXXXXXXXXX/NNNNNNNNNN";
-		bannerView = new BannerView(appId, AdSize.SmartBanner, AdPosition.Top);
+		string adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/NNNNNNNNNN";
+		bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
 		bannerView.AdLoaded += HandleAdLoaded;
 		bannerView.AdFailedToLoad += HandleAdFailedToLoad;
 		bannerView.AdOpened += HandleAdOpened;
