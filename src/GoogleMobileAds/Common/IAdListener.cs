@@ -1,6 +1,6 @@
 namespace GoogleMobileAds.Common
 {
-    // An interface that brodges a GoogleMobileAds.Api.AdBase to platform specific implementations.
+    // An interface that bridges a GoogleMobileAds.Api.AdBase to platform specific implementations.
     internal interface IAdListener
     {
         // AdLoaded()
